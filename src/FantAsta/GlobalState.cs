@@ -67,7 +67,7 @@ namespace FantAsta
 		public static string Str_pg = "";
 
 		//chiave con cui si cerca nel dizionario
-		public static TipoStatist TipoStat = TipoStatist.inCorso;
+		public static TipoStatist TipoStat = TipoStatist.annoincorso;
 
 		//Lista di nomi
 		public static List<string> NomiGiocatori;
@@ -77,6 +77,9 @@ namespace FantAsta
 		public static string FiltroRuolo = "L-Tutti";
 
 		public static int InitProgress = 0;
+
+		public static string CaricaRose = "Caricamento";
+		public static string LBL_ManRoses = "Gestione Rose";
 
 		//esegue il load da giocatoriDati originali
 		public static void InitAll()
@@ -203,7 +206,7 @@ namespace FantAsta
 
 			var mi = new MicroIni.IniFile (tmpPath);
 
-			String tmpData = DateTime.Now.ToString("yyyy-MM-dd");
+			String tmpData = DateTime.Now.ToString("dd-MM-yyyy");
 			mi.SetValue ("LastSPOT", "Data", tmpData);
 			IniSaver.a (mi);
 		}
@@ -336,7 +339,7 @@ namespace FantAsta
 					for (j = i; j >= step; j -= step)
 					{
 						// Teams are compared with String.CompareTo, which is culture-sensitive.
-						if (listagiocatori[j - step].getNomeS().CompareTo(insert.getNomeS()) > 0)
+						if (listagiocatori[j - step].Anno_in_Corso.Squadra.CompareTo(insert.Anno_in_Corso.Squadra) > 0)
 						{
 							listagiocatori[j] = listagiocatori[j - step];
 						}
@@ -664,7 +667,7 @@ namespace FantAsta
 
 						// Only players in a roster or assigned, and with a non-negative RosaID,
 						// are added to RoseMan.
-						if ((pl.Stato == TipoStatPlayer.InRosa || pl.Stato == TipoStatPlayer.Assegnato) && pl.RosaID >= 0)
+						if ((pl.Stato == TipoStato.Acquisito || pl.Stato == TipoStato.Arrivato) && pl.RosaID >= 0)
 							GlobalState.RoseMan.AddGiocatore (pl);
 
 						// IDs are assumed unique, so the search stops at the first match.

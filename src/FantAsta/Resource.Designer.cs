@@ -27,6 +27,22 @@ namespace FantAsta
 			}
 		}
 		
+		public class Color
+		{
+			// aapt resource value: 0x7f070000
+			public const int azzurro = 2131165184;
+
+			// aapt resource value: 0x7f070001
+			public const int orange = 2131165185;
+
+			static Color()
+			{
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			private Color()
+			{
+			}
+		}
 		public class Drawable
 		{
 			
@@ -180,6 +196,213 @@ namespace FantAsta
 			// aapt resource value: 0x7f020031
 			public const int YellowCard16 = 2130837553;
 			
+			// aapt resource value: 0x7f020032
+			public const int assist = 2130837554;
+
+			// aapt resource value: 0x7f020033
+			public const int bologna = 2130837555;
+
+			// aapt resource value: 0x7f020034
+			public const int cagliari = 2130837556;
+
+			// aapt resource value: 0x7f020035
+			public const int catania = 2130837557;
+
+			// aapt resource value: 0x7f020036
+			public const int chievo = 2130837558;
+
+			// aapt resource value: 0x7f020037
+			public const int empoli = 2130837559;
+
+			// aapt resource value: 0x7f020038
+			public const int espulsione = 2130837560;
+
+			// aapt resource value: 0x7f020039
+			public const int fiorentina = 2130837561;
+
+			// aapt resource value: 0x7f02003a
+			public const int frosinone = 2130837562;
+
+			// aapt resource value: 0x7f02003b
+			public const int genoa = 2130837563;
+
+			// aapt resource value: 0x7f02003c
+			public const int heallasverona = 2130837564;
+
+			// aapt resource value: 0x7f02003d
+			public const int icon = 2130837565;
+
+			// aapt resource value: 0x7f02003e
+			public const int iconfanta = 2130837566;
+
+			// aapt resource value: 0x7f02003f
+			public const int image001 = 2130837567;
+
+			// aapt resource value: 0x7f020040
+			public const int inter = 2130837568;
+
+			// aapt resource value: 0x7f020041
+			public const int juventus = 2130837569;
+
+			// aapt resource value: 0x7f020042
+			public const int lazio = 2130837570;
+
+			// aapt resource value: 0x7f020043
+			public const int logo_ACF32 = 2130837571;
+
+			// aapt resource value: 0x7f020044
+			public const int logo_CAG32 = 2130837572;
+
+			// aapt resource value: 0x7f020045
+			public const int logo_CCM32 = 2130837573;
+
+			// aapt resource value: 0x7f020046
+			public const int logo_CCR32 = 2130837574;
+
+			// aapt resource value: 0x7f020047
+			public const int logo_CEG32 = 2130837575;
+
+			// aapt resource value: 0x7f020048
+			public const int logo_CEI32 = 2130837576;
+
+			// aapt resource value: 0x7f020049
+			public const int logo_CPA32 = 2130837577;
+
+			// aapt resource value: 0x7f02004a
+			public const int logo_CPO32 = 2130837578;
+
+			// aapt resource value: 0x7f02004b
+			public const int logo_CPP32 = 2130837579;
+
+			// aapt resource value: 0x7f02004c
+			public const int logo_CPS32 = 2130837580;
+
+			// aapt resource value: 0x7f02004d
+			public const int logo_CTF32 = 2130837581;
+
+			// aapt resource value: 0x7f02004e
+			public const int logo_CVG32 = 2130837582;
+
+			// aapt resource value: 0x7f02004f
+			public const int logo_HLC32 = 2130837583;
+
+			// aapt resource value: 0x7f020050
+			public const int logo_JTD32 = 2130837584;
+
+			// aapt resource value: 0x7f020051
+			public const int logo_KLT32 = 2130837585;
+
+			// aapt resource value: 0x7f020052
+			public const int logo_MSI32 = 2130837586;
+
+			// aapt resource value: 0x7f020053
+			public const int logo_OPC32 = 2130837587;
+
+			// aapt resource value: 0x7f020054
+			public const int logo_PCF32 = 2130837588;
+
+			// aapt resource value: 0x7f020055
+			public const int milan = 2130837589;
+
+			// aapt resource value: 0x7f020056
+			public const int napoli = 2130837590;
+
+			// aapt resource value: 0x7f020057
+			public const int palermo = 2130837591;
+
+			// aapt resource value: 0x7f020058
+			public const int palla = 2130837592;
+
+			// aapt resource value: 0x7f020059
+			public const int parato = 2130837593;
+
+			// aapt resource value: 0x7f02005a
+			public const int parma = 2130837594;
+
+			// aapt resource value: 0x7f02005b
+			public const int rigore = 2130837595;
+
+			// aapt resource value: 0x7f02005c
+			public const int rigoresbagliato = 2130837596;
+
+			// aapt resource value: 0x7f02005d
+			public const int roma = 2130837597;
+
+			// aapt resource value: 0x7f02005e
+			public const int rosso = 2130837598;
+
+			// aapt resource value: 0x7f02005f
+			public const int sampdoria = 2130837599;
+
+			// aapt resource value: 0x7f020060
+			public const int sassolo = 2130837600;
+
+			// aapt resource value: 0x7f020061
+			public const int scudoatalanta = 2130837601;
+
+			// aapt resource value: 0x7f020062
+			public const int scudobolo = 2130837602;
+
+			// aapt resource value: 0x7f020063
+			public const int scudocastel = 2130837603;
+
+			// aapt resource value: 0x7f020064
+			public const int scudocesena = 2130837604;
+
+			// aapt resource value: 0x7f020065
+			public const int scudochievo = 2130837605;
+
+			// aapt resource value: 0x7f020066
+			public const int scudoempoli = 2130837606;
+
+			// aapt resource value: 0x7f020067
+			public const int scudofiorentina = 2130837607;
+
+			// aapt resource value: 0x7f020068
+			public const int scudogenova = 2130837608;
+
+			// aapt resource value: 0x7f020069
+			public const int scudointer = 2130837609;
+
+			// aapt resource value: 0x7f02006a
+			public const int scudolaziocompleto = 2130837610;
+
+			// aapt resource value: 0x7f02006b
+			public const int scudomilan = 2130837611;
+
+			// aapt resource value: 0x7f02006c
+			public const int scudonapoli = 2130837612;
+
+			// aapt resource value: 0x7f02006d
+			public const int scudopalermo = 2130837613;
+
+			// aapt resource value: 0x7f02006e
+			public const int scudoparma = 2130837614;
+
+			// aapt resource value: 0x7f02006f
+			public const int scudoradiu = 2130837615;
+
+			// aapt resource value: 0x7f020070
+			public const int scudoroma = 2130837616;
+
+			// aapt resource value: 0x7f020071
+			public const int scudosamp = 2130837617;
+
+			// aapt resource value: 0x7f020072
+			public const int scudosassuolo = 2130837618;
+
+			// aapt resource value: 0x7f020073
+			public const int scudoudinese = 2130837619;
+
+			// aapt resource value: 0x7f020074
+			public const int scudoverona = 2130837620;
+
+			// aapt resource value: 0x7f020075
+			public const int silver = 2130837621;
+
+			// aapt resource value: 0x7f020076
+			public const int torino = 2130837622;
+
 			static Drawable()
 			{
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -436,6 +659,126 @@ namespace FantAsta
 			// aapt resource value: 0x7f06001c
 			public const int textView_Loading = 2131099676;
 			
+			// aapt resource value: 0x7f060051
+			public const int btAdd = 2131099729;
+
+			// aapt resource value: 0x7f060052
+			public const int btChiudi = 2131099730;
+
+			// aapt resource value: 0x7f060053
+			public const int btDelete = 2131099731;
+
+			// aapt resource value: 0x7f060054
+			public const int btSave = 2131099732;
+
+			// aapt resource value: 0x7f060055
+			public const int btnHelp = 2131099733;
+
+			// aapt resource value: 0x7f060056
+			public const int btnSave = 2131099734;
+
+			// aapt resource value: 0x7f060057
+			public const int btn_salva = 2131099735;
+
+			// aapt resource value: 0x7f060058
+			public const int chkMia = 2131099736;
+
+			// aapt resource value: 0x7f060059
+			public const int chkTrequartista = 2131099737;
+
+			// aapt resource value: 0x7f06005a
+			public const int etDispon = 2131099738;
+
+			// aapt resource value: 0x7f06005b
+			public const int etName = 2131099739;
+
+			// aapt resource value: 0x7f06005c
+			public const int imagePlayer = 2131099740;
+
+			// aapt resource value: 0x7f06005d
+			public const int listView1 = 2131099741;
+
+			// aapt resource value: 0x7f06005e
+			public const int lstRosa = 2131099742;
+
+			// aapt resource value: 0x7f06005f
+			public const int pbLoad = 2131099743;
+
+			// aapt resource value: 0x7f060060
+			public const int rbAcquisito = 2131099744;
+
+			// aapt resource value: 0x7f060061
+			public const int rbArrivato = 2131099745;
+
+			// aapt resource value: 0x7f060062
+			public const int rbInCampo = 2131099746;
+
+			// aapt resource value: 0x7f060063
+			public const int rbSvincolato = 2131099747;
+
+			// aapt resource value: 0x7f060064
+			public const int rowMG = 2131099748;
+
+			// aapt resource value: 0x7f060065
+			public const int rowMV = 2131099749;
+
+			// aapt resource value: 0x7f060066
+			public const int rowNome = 2131099750;
+
+			// aapt resource value: 0x7f060067
+			public const int rowPG = 2131099751;
+
+			// aapt resource value: 0x7f060068
+			public const int rowRuolo = 2131099752;
+
+			// aapt resource value: 0x7f060069
+			public const int rowTeam = 2131099753;
+
+			// aapt resource value: 0x7f06006a
+			public const int tvName = 2131099754;
+
+			// aapt resource value: 0x7f06006b
+			public const int tvSquadra = 2131099755;
+
+			// aapt resource value: 0x7f06006c
+			public const int tvValore = 2131099756;
+
+			// aapt resource value: 0x7f06006d
+			public const int txtAcquisitoDa = 2131099757;
+
+			// aapt resource value: 0x7f06006e
+			public const int txtAtt = 2131099758;
+
+			// aapt resource value: 0x7f06006f
+			public const int txtCalciatore = 2131099759;
+
+			// aapt resource value: 0x7f060070
+			public const int txtCen = 2131099760;
+
+			// aapt resource value: 0x7f060071
+			public const int txtDif = 2131099761;
+
+			// aapt resource value: 0x7f060072
+			public const int txtFMLRimasti = 2131099762;
+
+			// aapt resource value: 0x7f060073
+			public const int txtMessLoad = 2131099763;
+
+			// aapt resource value: 0x7f060074
+			public const int txtNomeAllenatore = 2131099764;
+
+			// aapt resource value: 0x7f060075
+			public const int txtPor = 2131099765;
+
+			// aapt resource value: 0x7f060076
+			public const int txtRose = 2131099766;
+
+			// aapt resource value: 0x7f060077
+			public const int txtTre = 2131099767;
+
+			// aapt resource value: 0x7f060078
+			public const int txtValoreP = 2131099768;
+
 			static Id()
 			{
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -485,6 +828,36 @@ namespace FantAsta
 			// aapt resource value: 0x7f03000b
 			public const int StatistichePlayer = 2130903051;
 			
+			// aapt resource value: 0x7f03000c
+			public const int RosaCellLayout = 2130903052;
+
+			// aapt resource value: 0x7f03000d
+			public const int RoseManager = 2130903053;
+
+			// aapt resource value: 0x7f03000e
+			public const int StatLayer = 2130903054;
+
+			// aapt resource value: 0x7f03000f
+			public const int elementolistastatori = 2130903055;
+
+			// aapt resource value: 0x7f030010
+			public const int frmHelp = 2130903056;
+
+			// aapt resource value: 0x7f030011
+			public const int frmSettings = 2130903057;
+
+			// aapt resource value: 0x7f030012
+			public const int pRosaDetails = 2130903058;
+
+			// aapt resource value: 0x7f030013
+			public const int pRosaItemTemplate = 2130903059;
+
+			// aapt resource value: 0x7f030014
+			public const int pSettings = 2130903060;
+
+			// aapt resource value: 0x7f030015
+			public const int rowPlayersDetail = 2130903061;
+
 			static Layout()
 			{
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -541,6 +914,9 @@ namespace FantAsta
 			// aapt resource value: 0x7f050006
 			public const int normalText = 2131034118;
 			
+			// aapt resource value: 0x7f050008
+			public const int calendario_row = 2131034120;
+
 			static Style()
 			{
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();

@@ -12,9 +12,9 @@ namespace FantAsta
     public class Rosa
     {
         public int ID;
-        public string Nome;
+        public string Nome = "";
         public int FmlSpesi;
-        public List<Player> Giocatori;
+        public List<Player> Giocatori = new List<Player>();
         public Boolean Mia;
 
         //Variabili per memorizzare il numero di giocatori per ruolo
@@ -23,7 +23,7 @@ namespace FantAsta
         public int NumCen;
         public int NumTre;
         public int NumAtt;
-        public List<int> IDGioc;
+        public List<int> IDGioc = new List<int>();
         /// <summary>
         /// Recounts roles and credits from Giocatori and rebuilds IDGioc. Run it after replacing
         /// Giocatori so the counters do not keep values from an earlier list.
@@ -101,7 +101,7 @@ namespace FantAsta
         /// </summary>
         public void SalvaRosa()
         {
-            string path = System.IO.Path.Combine(GlobalState.myDirPathOK, ID.ToString() + ".ini");
+            string path = System.IO.Path.Combine(GlobalState.myDirPathOK, "RosaAsta_" + ID.ToString() + ".ini");
             MicroIni.IniFile TbaH = new MicroIni.IniFile(path);
             TbaH.SetValue("INFO", "Nome", Nome);
             TbaH.SetValue("INFO", "Mia", Mia.ToString());
@@ -181,7 +181,7 @@ return Risultato;
         }
         public void EliminaRosaFile()
         {
-            string fname = System.IO.Path.Combine(GlobalState.myDirPathOK, ID.ToString() + ".ini");
+            string fname = System.IO.Path.Combine(GlobalState.myDirPathOK, "RosaAsta_" + ID.ToString() + ".ini");
             if (File.Exists(fname))
             {
                 File.Delete(fname);

@@ -22,7 +22,7 @@ namespace FantAsta
         {
             Rose.Clear();
             DirectoryInfo RosaDirs = new DirectoryInfo(GlobalState.myDirPathOK);
-            foreach (FileInfo fi in RosaDirs.GetFiles("RosaAsta_*.xml"))
+            foreach (FileInfo fi in RosaDirs.GetFiles("RosaAsta_*.ini"))
             {
                 Rosa R = new Rosa();
                 R.LoadRosa(fi.FullName);
@@ -45,10 +45,20 @@ namespace FantAsta
             
        }
 
+        public static void appendSquadre(RoseManager rm)
+        {
+            rm.LoadRose();
+        }
+
+        public static void CaricaRose(RoseManager rm)
+        {
+            rm.AggiornaProprietaRose();
+        }
+
         public void SaveRose()
         {
             foreach (Rosa R in Rose)
-                R.SaveRosa();
+                R.SalvaRosa();
         }
 
         /// <summary>
@@ -58,7 +68,7 @@ namespace FantAsta
         {
             Rosa R = new Rosa();
             R.ID = GetNewID();
-            R.SaveRosa();
+            R.SalvaRosa();
             Rose.Add(R);
         }
 
@@ -143,7 +153,7 @@ namespace FantAsta
         public void AggiornaProprietaRose()
         {
             foreach (Rosa R in Rose)
-                R.AggiornaProprietaFantaAsta();
+                R.AggiornaProprieta();
         }
 
         /// <summary>
@@ -164,17 +174,19 @@ namespace FantAsta
             if (index >= 0 && Rose.Count > index)
             {
                 RoseIDs.Remove(Rose[index].ID);
-                Rose[index].DeleteRosa();
+                Rose[index].EliminaRosaFile();
                 Rose.RemoveAt(index);
             }
         }
 
         /// <summary>
         /// Exactly the team at index becomes Mia; an out-of-range index clears the mark on every
-        /// team. MiaIndex and MiaNome are left unchanged.
+        /// team. MiaIndex and MiaNome follow it.
         /// </summary>
         public void SetMia(Int32 index)
         {
+            MiaIndex = (index >= 0 && index < Rose.Count) ? index : -1;
+            MiaNome = (MiaIndex >= 0) ? Rose[index].Nome : "";
             for (Int32 i = 0; i < Rose.Count; i++)
             {
                 Rose[i].Mia = (i == index);

@@ -1,0 +1,11 @@
+namespace MicroTcpClient
+{
+    public enum SimpleTcpClientException
+    {
+        Timeout,
+        NonInializedNull,
+        NonConnected,
+        SendTimeout,
+        ReceiveTimeout
+    }
+}
