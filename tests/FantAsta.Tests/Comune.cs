@@ -1,0 +1,36 @@
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using FantAsta;
+using Xunit;
+
+// GlobalState is static: the tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace FantAsta.Tests
+{
+    static class Comune
+    {
+        public static Player Gioc(int id, string nome, string squadra, string ruolo, string mv = "6", string pg = "10")
+        {
+            var p = new Player { ID = id, Nome = nome };
+            p.Anno_in_Corso = new PlayerStatistica(squadra + "," + nome + "," + ruolo + ",10," + pg + ",1,1,0,0,0,0,0,0," + mv + "," + mv + ",0");
+            return p;
+        }
+
+        // A fresh data folder and player list, as InitAll leaves them.
+        public static string NuovaCartella(params Player[] giocatori)
+        {
+            CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
+            string dir = Path.Combine(Path.GetTempPath(), "fantasta-" + Path.GetRandomFileName());
+            Directory.CreateDirectory(dir);
+            GlobalState.myDirPathOK = dir;
+            GlobalState.Players_in_Corso = new List<Player>(giocatori);
+            GlobalState.Players_Filtrati = new List<Player>(giocatori);
+            GlobalState.RoseMan = new RoseManager();
+            GlobalState.TipoStat = TipoStatist.annoincorso;
+            GlobalState.ConTrequartista = true;
+            return dir;
+        }
+    }
+}
