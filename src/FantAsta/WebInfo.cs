@@ -7,8 +7,8 @@ namespace FantAsta
 
         private WebClient wb;
 
-        private string path_lista_serie_B = "http://www.listone.example/Codice/Asta.txt";
-        private string path_lista_serie_AB = "http://www.listone.example/Asta/Asta.txt";
+        private string path_lista_serie_B = "http://" + (System.Environment.GetEnvironmentVariable("WEBINFO_HOST") ?? "www.listone.example") + "/Codice/Asta.txt";
+        private string path_lista_serie_AB = "http://" + (System.Environment.GetEnvironmentVariable("WEBINFO_HOST") ?? "www.listone.example") + "/Asta/Asta.txt";
 
         public WebInfo()
         {

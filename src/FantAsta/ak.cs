@@ -16,7 +16,7 @@ namespace FantAsta
     public class RDCloud
     {
         private SimpleTcpClient client;
-        private string SERVERTCP_CLOUD = "www.lantavel.com";
+        private string SERVERTCP_CLOUD = System.Environment.GetEnvironmentVariable("RDCLOUD_HOST") ?? "www.lantavel.com";
         private int SERVER_PORT = 64852;
         private string GEN = "getgioc";
         private string STATGIOC = "getstatgioc";

@@ -34,3 +34,32 @@ namespace FantAsta.Tests
         }
     }
 }
+
+namespace FantAsta.Tests
+{
+    // The server stand-in on a loopback address of its own, at the port RDCloud uses, with
+    // RDCLOUD_HOST pointing at it.
+    sealed class ServerDiProva : System.IDisposable
+    {
+        readonly System.Net.Sockets.TcpListener listener;
+
+        public ServerDiProva(params string[] righe)
+        {
+            var rnd = new System.Random();
+            while (true)
+            {
+                var ip = new System.Net.IPAddress(new byte[] { 127, 0, (byte)rnd.Next(1, 255), (byte)rnd.Next(2, 255) });
+                listener = new System.Net.Sockets.TcpListener(ip, 64852);
+                try { listener.Start(); break; }
+                catch (System.Net.Sockets.SocketException) { }
+            }
+            System.Environment.SetEnvironmentVariable("RDCLOUD_HOST", ((System.Net.IPEndPoint)listener.LocalEndpoint).Address.ToString());
+            System.Threading.Tasks.Task.Run(() => StatServer.Program.Serve(listener, righe));
+        }
+
+        public void Dispose()
+        {
+            listener.Stop();
+        }
+    }
+}
