@@ -19,7 +19,7 @@ namespace Android.Content
     {
         public string GetString(int resId)
         {
-            return "";
+            return Android.Runtime.ResourceIdManager.GetString(GetType().Assembly, resId);
         }
     }
 
@@ -68,7 +68,7 @@ namespace Java.IO
 
 namespace Android.Runtime
 {
-    public static class ResourceIdManager
+    public static partial class ResourceIdManager
     {
         public static void UpdateIdValues() { }
     }

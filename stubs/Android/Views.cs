@@ -60,12 +60,6 @@ namespace Android.Views
             T found = base.FindViewById<T>(id);
             foreach (View v in Children)
                 found = found ?? v.FindViewById<T>(id);
-            if (found == null && Parent == null)
-            {
-                found = System.Activator.CreateInstance<T>();
-                found.Id = id;
-                AddView(found);
-            }
             return found;
         }
     }
@@ -81,7 +75,7 @@ namespace Android.Views
 
         public View Inflate(int resource, ViewGroup root)
         {
-            return new ViewGroup();
+            return Android.Runtime.ResourceIdManager.Inflate(context.GetType().Assembly, resource);
         }
     }
 }

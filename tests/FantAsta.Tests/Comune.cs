@@ -63,3 +63,35 @@ namespace FantAsta.Tests
         }
     }
 }
+
+namespace FantAsta.Tests
+{
+    // The app's shared storage is a temporary folder, set before GlobalState reads it.
+    static class Schermi
+    {
+        public static readonly string Cartella = Path.Combine(Path.GetTempPath(), "fantasta-sd-" + Path.GetRandomFileName(), "ProgrammazioneFantasta");
+        public static StringWriter Uscita;
+
+        [System.Runtime.CompilerServices.ModuleInitializer]
+        internal static void Imposta()
+        {
+            System.Environment.SetEnvironmentVariable("EXTERNAL_STORAGE", Path.GetDirectoryName(Cartella));
+        }
+
+        // Behind the season check: the players are fetched first, then the host starts the app
+        // and types the commands once the loading screen has given way to the main screen.
+        public static string Avvia(params string[] comandi)
+        {
+            if (Directory.Exists(Cartella))
+                Directory.Delete(Cartella, true);
+            Directory.CreateDirectory(Cartella);
+            Comune.NuovaCartella();
+            using (new ServerDiProva(ServerTests.Righe))
+                GlobalState.Players_in_Corso = importCsv.GetPlayers(new RDCloud());
+            Uscita = new StringWriter();
+            var input = new StringReader("wait 1000\n" + string.Join("\n", comandi) + "\nquit\n");
+            AndroidHost.Host.Run(typeof(GlobalState).Assembly, input, Uscita);
+            return Uscita.ToString();
+        }
+    }
+}

@@ -10,7 +10,7 @@ namespace FantAsta.Tests
 {
     public class ServerTests
     {
-        static readonly string[] Righe =
+        internal static readonly string[] Righe =
         {
             "id,squadra,nome,ruolo",
             "11,Napoli,Esposito Nando,Dif,11,35,3,3,8,0,1,0,1,0,6.0,6.4,7.5",
