@@ -83,29 +83,25 @@ namespace Android.Graphics
 {
     public struct Color
     {
-        public readonly byte R, G, B;
-        public readonly string Name;
+        readonly string name;
 
-        Color(string name, byte r, byte g, byte b)
+        Color(string name)
         {
-            Name = name;
-            R = r;
-            G = g;
-            B = b;
+            this.name = name;
         }
 
-        public static Color White { get { return new Color("White", 255, 255, 255); } }
-        public static Color Yellow { get { return new Color("Yellow", 255, 255, 0); } }
-        public static Color Green { get { return new Color("Green", 0, 128, 0); } }
-        public static Color Cyan { get { return new Color("Cyan", 0, 255, 255); } }
-        public static Color Orange { get { return new Color("Orange", 255, 165, 0); } }
-        public static Color Red { get { return new Color("Red", 255, 0, 0); } }
-        public static Color DarkCyan { get { return new Color("DarkCyan", 0, 139, 139); } }
-        public static Color DarkViolet { get { return new Color("DarkViolet", 148, 0, 211); } }
+        public static Color White { get { return new Color("White"); } }
+        public static Color Yellow { get { return new Color("Yellow"); } }
+        public static Color Green { get { return new Color("Green"); } }
+        public static Color Cyan { get { return new Color("Cyan"); } }
+        public static Color Orange { get { return new Color("Orange"); } }
+        public static Color Red { get { return new Color("Red"); } }
+        public static Color DarkCyan { get { return new Color("DarkCyan"); } }
+        public static Color DarkViolet { get { return new Color("DarkViolet"); } }
 
         public override string ToString()
         {
-            return Name;
+            return name;
         }
     }
 

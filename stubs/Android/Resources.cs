@@ -25,9 +25,11 @@ namespace Android.Runtime
             return f?.Name;
         }
 
-        static int GetId(Assembly app, string kind, string name)
+        // The value of Resource.<kind>.<name> in the app, or -1 where it has none.
+        public static int GetId(Assembly app, string kind, string name)
         {
-            return (int)Kind(app, kind).GetField(name).GetRawConstantValue();
+            FieldInfo f = Kind(app, kind).GetField(name);
+            return f == null ? -1 : (int)f.GetRawConstantValue();
         }
 
         public static string GetString(Assembly app, int id)

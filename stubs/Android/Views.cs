@@ -184,15 +184,12 @@ namespace Android.Widget
 
     public abstract class BaseAdapter
     {
-        public event EventHandler DataSetChanged;
         public abstract int Count { get; }
         public abstract long GetItemId(int position);
         public abstract View GetView(int position, View convertView, ViewGroup parent);
 
-        public void NotifyDataSetChanged()
-        {
-            DataSetChanged?.Invoke(this, EventArgs.Empty);
-        }
+        // The host draws the rows anew each time it shows the screen.
+        public void NotifyDataSetChanged() { }
     }
 
     public abstract class BaseAdapter<T> : BaseAdapter

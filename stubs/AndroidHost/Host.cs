@@ -43,7 +43,7 @@ namespace AndroidHost
                     else
                         lock (Activity.UiLock)
                             if (!Execute(app, line.Trim()))
-                                output.WriteLine(Help);
+                                output.WriteLine("unknown command or view; " + Help);
                 }
             }
             finally
@@ -61,15 +61,18 @@ namespace AndroidHost
         {
             string[] w = line.Split(' ', 3);
             Activity top = Activity.Top;
+            View v = w.Length > 1 ? top.FindViewById<View>(ResourceIdManager.GetId(app, "Id", w[1])) : null;
+            if ((w[0] == "click" || w[0] == "type") && v == null)
+                return false;
             switch (w[0])
             {
                 case "":
                     break;
                 case "click":
-                    Find(app, top, w[1]).PerformClick();
+                    v.PerformClick();
                     break;
                 case "type":
-                    ((TextView)Find(app, top, w[1])).Text = w.Length > 2 ? w[2] : "";
+                    ((TextView)v).Text = w.Length > 2 ? w[2] : "";
                     break;
                 case "tap":
                     List(top).PerformItemClick(int.Parse(w[1]));
@@ -90,12 +93,6 @@ namespace AndroidHost
                     return false;
             }
             return true;
-        }
-
-        static View Find(Assembly app, Activity a, string idName)
-        {
-            FieldInfo f = app.GetTypes().First(t => t.Name == "Id" && t.DeclaringType?.Name == "Resource").GetField(idName);
-            return (f == null ? null : a.FindViewById<View>((int)f.GetRawConstantValue())) ?? throw new ArgumentException("no view " + idName + " on this screen");
         }
 
         static ListView List(Activity a)
