@@ -27,6 +27,7 @@ namespace FantAsta
         private TextView txtMess;
 		private Thread Upd;
         private bool Resuming;
+        private string Errore;
 
 		protected override void OnCreate (Android.OS.Bundle bundle)
 		{
@@ -41,6 +42,8 @@ namespace FantAsta
             // Fires every 25 ms, so the dots and progress bar redraw about 40 times a second while
             // data loads.
             Tupd = new System.Timers.Timer(25);
+            // Each tick starts the next one, so two ticks never run at once.
+            Tupd.AutoReset = false;
             Tupd.Elapsed += new System.Timers.ElapsedEventHandler(Tupd_Elapsed);
 
 			StartUpd ();
@@ -49,7 +52,7 @@ namespace FantAsta
 		/// <summary>
 		/// System.Timers.Timer raises Elapsed on a pool thread, so view updates are marshalled with
 		/// RunOnUiThread; the switch to the main screen happens once the loader thread clears
-		/// Resuming.
+		/// Resuming, and a failed load stops the ticks and shows its error.
 		/// </summary>
 		protected void Tupd_Elapsed(object o, ElapsedEventArgs args)
 		{
@@ -59,8 +62,26 @@ namespace FantAsta
 				StartActivity(typeof(MainActivity));
 				Finish();
 			}
+			else if (Errore != null)
+				RunOnUiThread (() => txtMess.Text = Errore);
 			else
+			{
 				RunOnUiThread (() => RefreshVisual ());
+				Tupd.Start();
+			}
+		}
+
+		protected override void OnStart()
+		{
+			base.OnStart();
+			// The ticks stop with the screen and go on when it comes back.
+			Tupd.Start();
+		}
+
+		protected override void OnStop()
+		{
+			base.OnStop();
+			Tupd.Stop();
 		}
 
         private void RefreshVisual()
@@ -103,10 +124,10 @@ namespace FantAsta
             {
                 DataLoader.InitRoseMan();
                 // Cleared only after InitRoseMan returns without throwing; if it throws, Resuming
-                // stays true and the timer keeps animating without ever opening the main screen.
+                // stays true and the next tick shows the error instead of the main screen.
                 Resuming = false;
             }
-            catch (Exception e) { }
+            catch (Exception e) { Errore = e.Message; }
 		}
 	}
 	
@@ -195,8 +216,9 @@ namespace FantAsta
         protected void Add_Click(object sender, System.EventArgs e)
         {
             RosaEditor.DoAdd(GlobalState.RoseMan);
-            // The added team is taken to be appended last, so it becomes the current one.
+            // The added team is appended last, so it becomes the current one in the editor.
             CurrRosa = GlobalState.RoseMan.Rose.Count - 1;
+            OnChangeRosa(CurrRosa);
             RunOnUiThread(() => RefreshUI());
         }
 
@@ -219,8 +241,8 @@ namespace FantAsta
                 GlobalState.RoseMan.ChangeNomeRosa(CurrRosa, txtName.Text);
                 if (chkMia.Checked)
                     GlobalState.RoseMan.SetMia(CurrRosa);
-                else
-                    GlobalState.RoseMan.Rose[CurrRosa].Mia = false;
+                else if (GlobalState.RoseMan.Rose[CurrRosa].Mia)
+                    GlobalState.RoseMan.SetMia(-1);
                 RosaMiaUpdater.RefreshMyRoseBuff(GlobalState.RoseMan.Rose[CurrRosa]);
                 // ScarseRosa runs only when the team has players.
                 if (GlobalState.RoseMan.Rose[CurrRosa].Giocatori.Count > 0)
@@ -253,8 +275,13 @@ namespace FantAsta
 
         private void DeleteRosaYes(object o, DialogClickEventArgs e)
         {
-            // Deletes the team at CurrRosa; CurrRosa itself is left unchanged afterwards.
+            // Deletes the team at CurrRosa; as in OnStart an empty list gets a new team, and
+            // CurrRosa stays on the list, shown in the editor.
             GlobalState.RoseMan.DeleteRosa(CurrRosa);
+            if (GlobalState.RoseMan.Rose.Count == 0)
+                RosaEditor.DoAdd(GlobalState.RoseMan);
+            CurrRosa = Math.Min(CurrRosa, GlobalState.RoseMan.Rose.Count - 1);
+            OnChangeRosa(CurrRosa);
             RunOnUiThread(() => RefreshUI());
         }
 

@@ -354,7 +354,8 @@ namespace FantAsta
 		}
 		/// <summary>
 		/// Names are sorted separately, and each player is found again through the first position
-		/// of its name in the unsorted copy.
+		/// of its name in the unsorted copy; a position once taken is blanked, so players sharing
+		/// a name each come back once.
 		/// </summary>
 		public static void OrdinaPerNome(List<Player> listagiocatori, bool DallaA)
 		{
@@ -377,7 +378,9 @@ namespace FantAsta
 			List<Player> tmpListPlay = new List<Player>();
 			for (int i = 0; i < tmpListNomi.Count; i++)
 			{
-				tmpListPlay.Add(listagiocatori[tmpListNomiOrd.IndexOf(tmpListNomi[i])]);
+				int tmpIdx = tmpListNomiOrd.IndexOf(tmpListNomi[i]);
+				tmpListPlay.Add(listagiocatori[tmpIdx]);
+				tmpListNomiOrd[tmpIdx] = null;
 			}
 
 			// The caller's list is refilled in place, so references held to it see the new order.

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 
 namespace FantAsta
 {
@@ -107,9 +108,9 @@ namespace FantAsta
 					float vf = 0f;
 					// Fields 13 to 15 are floats and fields 3 to 12 are ints. TryParse sets the
 					// out value to 0 on failure, so unreadable text becomes 0 rather than an
-					// error. float.TryParse follows the current culture's decimal separator.
+					// error. Floats are read with a point, whatever the current culture.
 					if(a>12)
-						float.TryParse(coded[a], out vf);
+						float.TryParse(coded[a], NumberStyles.Float, CultureInfo.InvariantCulture, out vf);
 					else
 						int.TryParse(coded[a], out vi);
 					switch(a)
@@ -161,7 +162,8 @@ namespace FantAsta
 		}
 		
 		/// <summary>
-		/// This writes the numeric fields, not the Str texts, and ends with a trailing comma.
+		/// This writes the numeric fields, not the Str texts, floats with a point, and ends with a
+		/// trailing comma.
 		/// Splitting the result gives 17 fields, and the constructor reads only the first 16.
 		/// </summary>
 		public override string ToString ()
@@ -180,9 +182,9 @@ namespace FantAsta
 			str += RigoriRealizzatiParati+",";
 			str += RigoriSbagliati+",";
 			str += RigoriParati+",";
-			str += MediaVoto+",";
-			str += MediaMagic+",";
-			str += SaldoMagicPunti+",";
+			str += MediaVoto.ToString(CultureInfo.InvariantCulture)+",";
+			str += MediaMagic.ToString(CultureInfo.InvariantCulture)+",";
+			str += SaldoMagicPunti.ToString(CultureInfo.InvariantCulture)+",";
 			return (str);
 		}
 		
@@ -205,9 +207,9 @@ namespace FantAsta
 			str += RigoriRealizzatiParati+",";
 			str += RigoriSbagliati+",";
 			str += RigoriParati+",";
-			str += MediaVoto+",";
-			str += MediaMagic+",";
-			str += SaldoMagicPunti+",";
+			str += MediaVoto.ToString(CultureInfo.InvariantCulture)+",";
+			str += MediaMagic.ToString(CultureInfo.InvariantCulture)+",";
+			str += SaldoMagicPunti.ToString(CultureInfo.InvariantCulture)+",";
 			return (str);
 		}
 		
@@ -246,7 +248,7 @@ namespace FantAsta
 				vf = 0f;
 				// A null Str field fails to parse and gives 0, the same as bad text.
 				if(a>12)
-					float.TryParse(cods[a-3], out vf);
+					float.TryParse(cods[a-3], NumberStyles.Float, CultureInfo.InvariantCulture, out vf);
 				else
 					int.TryParse(cods[a-3], out vi);
 				switch(a)

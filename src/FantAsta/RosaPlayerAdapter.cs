@@ -109,28 +109,29 @@ namespace FantAsta
                 // that first call would stop this block from running.
                 if (IndexLookups.ColumnAliases == null)
                 {
-                    // The capacity of 29 is only a sizing hint. Twenty clubs are added.
+                    // The capacity of 29 is only a sizing hint. Twenty clubs are added, each
+                    // under the first three letters of its name, as strsq holds them.
                     Dictionary<string, int > res=new Dictionary<string,int>(29);
-                    res.Add ("ACFIORENTINA", 0);
-                    res.Add ("AS ROMA", 1);
-                    res.Add ("BOLOGNA", 2);
-                    res.Add ("CAGLIARI", 3);
-                    res.Add ("CATANIA", 4);
-                    res.Add ("CHIEVO", 5);
-                    res.Add ("EMPOLIFC", 6);
-                    res.Add ("FROSINONE", 7);
-                    res.Add ("GENOA", 8);
-                    res.Add ("HELLASVERONA", 9);
-                    res.Add ("INTERNAZIONALE", 10);
-                    res.Add ("JUVENTUS", 11);
-                    res.Add ("LAZIO", 12);
-                    res.Add ("MILAN", 13);
-                    res.Add ("NAPOLI", 14);
-                    res.Add ("PALERMO", 15);
-                    res.Add ("PARMACALCIO1913", 16);
-                    res.Add ("SAMPDORIA", 17);
-                    res.Add ("SASSUOLOCALCIO", 18);
-                    res.Add ("TORINO", 19);
+                    res.Add ("FIO", 0);
+                    res.Add ("ROM", 1);
+                    res.Add ("BOL", 2);
+                    res.Add ("CAG", 3);
+                    res.Add ("CAT", 4);
+                    res.Add ("CHI", 5);
+                    res.Add ("EMP", 6);
+                    res.Add ("FRO", 7);
+                    res.Add ("GEN", 8);
+                    res.Add ("VER", 9);
+                    res.Add ("INT", 10);
+                    res.Add ("JUV", 11);
+                    res.Add ("LAZ", 12);
+                    res.Add ("MIL", 13);
+                    res.Add ("NAP", 14);
+                    res.Add ("PAL", 15);
+                    res.Add ("PAR", 16);
+                    res.Add ("SAM", 17);
+                    res.Add ("SAS", 18);
+                    res.Add ("TOR", 19);
                     IndexLookups.ColumnAliases = res;
                 }
                 // The default string comparer is used, so the key must match exactly, case and

@@ -167,7 +167,7 @@ namespace FantAsta
 
         /// <summary>
         /// The ID is read before RemoveAt so it can leave RoseIDs and be reused by the next new
-        /// team; an out-of-range index does nothing.
+        /// team; MiaIndex follows the teams that move up. An out-of-range index does nothing.
         /// </summary>
         public void DeleteRosa(Int32 index)
         {
@@ -176,6 +176,7 @@ namespace FantAsta
                 RoseIDs.Remove(Rose[index].ID);
                 Rose[index].EliminaRosaFile();
                 Rose.RemoveAt(index);
+                SetMia(Rose.FindIndex(R => R.Mia));
             }
         }
 

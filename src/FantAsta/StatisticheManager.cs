@@ -109,8 +109,8 @@ namespace FantAsta
             lstat.Add(new StatStruct { image = Resource.Drawable.palla, Descrizione = "Gol Fatti", Valore = golfatti });
             lstat.Add(new StatStruct { image = Resource.Drawable.palla, Descrizione = "Gol Subiti", Valore = golsubiti });
             lstat.Add(new StatStruct { image = Resource.Drawable.assist, Descrizione = "Assist", Valore = assist });
-            lstat.Add(new StatStruct { image = Resource.Drawable.parato, Descrizione = "Rigori Parati", Valore = rigorirealizzatiparati });
-            lstat.Add(new StatStruct { image = Resource.Drawable.parato, Descrizione = "Rigori Tirati", Valore = rigoreparato });
+            lstat.Add(new StatStruct { image = Resource.Drawable.parato, Descrizione = "Rigori Realizzati", Valore = rigorirealizzatiparati });
+            lstat.Add(new StatStruct { image = Resource.Drawable.parato, Descrizione = "Rigori Parati", Valore = rigoreparato });
             lstat.Add(new StatStruct { image = Resource.Drawable.rigoresbagliato, Descrizione = "Rigori Sbagliati", Valore = rigorisbagliati });
             lstat.Add(new StatStruct { image = Resource.Drawable.rigore, Descrizione = "Rigori Tirati", Valore = rigoritirati });
             lstat.Add(new StatStruct { image = Resource.Drawable.rosso, Descrizione = "Ammonizioni", Valore = ammonizioni });

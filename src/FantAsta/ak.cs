@@ -26,8 +26,8 @@ namespace FantAsta
         {
             this.client = new SimpleTcpClient();
             // Connection failures are not thrown here; Connetti returns the exception message,
-            // which this constructor discards, so a failed connect only shows up as an empty reply
-            // later.
+            // which this constructor discards, so a failed connect only shows up as the error of
+            // the first request.
             this.Connetti();
         }
 
@@ -150,7 +150,8 @@ namespace FantAsta
 
         /// <summary>
         /// Wraps a command in the "@@" separators, sends it as ASCII and strips every "@@" from the
-        /// reply. Any failure, including a timeout, returns an empty string.
+        /// reply. Any failure, including a timeout, is thrown on to the caller, so a reply that
+        /// never came is not taken for an empty one.
         /// </summary>
         private string cache_plus(string tcpval)
         {
@@ -167,6 +168,7 @@ namespace FantAsta
             }
             catch (Exception)
             {
+                throw;
             }
             return ret;
         }

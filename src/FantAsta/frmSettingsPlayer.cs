@@ -109,9 +109,14 @@ namespace FantAsta
 
         protected void BtnSalva_Click(object sender, EventArgs e)
         {            
-            // int.Parse throws FormatException on empty or non-numeric text. This happens before
-            // the player or any squad has been changed.
-            GlobalState.PlayerInRun.Valore = int.Parse(valore.Text);
+            // Empty or non-numeric text, a purchase with no squad of mine or an arrival with no
+            // squad chosen saves nothing, and the screen stays open.
+            int tmpValore;
+            if (!int.TryParse(valore.Text, out tmpValore))
+                return;
+            if ((rbAcquisito.Checked && GlobalState.RoseMan.MiaIndex < 0) || (rbArrivato.Checked && GlobalState.RoseMan.GetIDRosabyNome(this.lblSquadraAcq.Text) < 0))
+                return;
+            GlobalState.PlayerInRun.Valore = tmpValore;
 
             // The player is removed from its current squad before a new status is applied. A
             // RosaID of -1 means no squad, so nothing is removed for free or on-market players.
@@ -154,9 +159,9 @@ namespace FantAsta
 
         void rbArrivato_CheckedChange(object sender, CompoundButton.CheckedChangeEventArgs e)
         {
-            // CheckedChange fires on both check and uncheck. Only the OnStart load suppresses the
-            // dialog.
-            if (_rosaSelectedListener)
+            // CheckedChange fires on both check and uncheck; only a check opens the dialog, and
+            // not during the OnStart load.
+            if (_rosaSelectedListener && e.IsChecked)
             {
 				string s = GlobalState.RoseMan.GetNomeRosabyID(GlobalState.PlayerInRun.RosaID);
 				var alert = new AlertDialog.Builder(this);

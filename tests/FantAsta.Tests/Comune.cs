@@ -82,12 +82,20 @@ namespace FantAsta.Tests
         // and types the commands once the loading screen has given way to the main screen.
         public static string Avvia(params string[] comandi)
         {
+            return Avvia(true, comandi);
+        }
+
+        public static string Avvia(bool conGiocatori, params string[] comandi)
+        {
             if (Directory.Exists(Cartella))
                 Directory.Delete(Cartella, true);
             Directory.CreateDirectory(Cartella);
             Comune.NuovaCartella();
-            using (new ServerDiProva(ServerTests.Righe))
-                GlobalState.Players_in_Corso = importCsv.GetPlayers(new RDCloud());
+            if (conGiocatori)
+                using (new ServerDiProva(ServerTests.Righe))
+                    GlobalState.Players_in_Corso = importCsv.GetPlayers(new RDCloud());
+            else
+                GlobalState.Players_in_Corso = null;
             Uscita = new StringWriter();
             var input = new StringReader("wait 1000\n" + string.Join("\n", comandi) + "\nquit\n");
             AndroidHost.Host.Run(typeof(GlobalState).Assembly, input, Uscita);

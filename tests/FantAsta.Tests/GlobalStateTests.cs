@@ -52,6 +52,10 @@ namespace FantAsta.Tests
             Assert.Equal("Amato,Bruno,Conti", Nomi(l));
             GlobalState.OrdinaPerNome(l, false);
             Assert.Equal("Conti,Bruno,Amato", Nomi(l));
+
+            var omonimi = new List<Player> { Comune.Gioc(5, "Rossi", "Milan", "Dif"), Comune.Gioc(6, "Rossi", "Roma", "Att"), Comune.Gioc(7, "Bianchi", "Lazio", "Por") };
+            GlobalState.OrdinaPerNome(omonimi, true);
+            Assert.Equal(new[] { 7, 5, 6 }, omonimi.Select(p => p.ID));
         }
 
         [Fact]

@@ -28,6 +28,10 @@ namespace FantAsta.Tests
             Assert.Equal(new[] { "Juventus", "Rossi", "Att", "30", "7.25" }, new[] { s.Squadra, s.Nome, s.Ruolo, s.QuotazioneStr, s.MediaMagicStr });
             Assert.Equal(new[] { 30, 20, 12, 5, 3, 1, 4, 3, 1, 0 }, new[] { s.Quotazione, s.PartiteGiocate, s.GolFattiSubiti, s.Assist, s.Ammonizioni, s.Espulsioni, s.RigoriTirati, s.RigoriRealizzatiParati, s.RigoriSbagliati, s.RigoriParati });
             Assert.Equal(new[] { 6.5f, 7.25f, 45.5f }, new[] { s.MediaVoto, s.MediaMagic, s.SaldoMagicPunti });
+            CultureInfo.CurrentCulture = new CultureInfo("it-IT");
+            var c = new PlayerStatistica(s.Codifica());
+            Assert.Equal(new[] { 6.5f, 7.25f, 45.5f }, new[] { c.MediaVoto, c.MediaMagic, c.SaldoMagicPunti });
+            CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
 
             var v = new PlayerStatistica("----,Bianchi,Dif,30,20,12,5,3,1,4,3,1,0,6.5,7.25,45.5");
             Assert.Equal("20", v.PartiteGiocateStr);

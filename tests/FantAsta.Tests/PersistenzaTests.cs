@@ -55,6 +55,11 @@ namespace FantAsta.Tests
 
             letto.DeleteRosa(letto.Rose.IndexOf(tigri));
             Assert.Equal(new[] { "RosaAsta_0.ini" }, Directory.GetFiles(dir, "RosaAsta_*").Select(Path.GetFileName));
+
+            rm.SetMia(1);
+            rm.DeleteRosa(0);
+            Assert.Equal(0, rm.MiaIndex);
+            Assert.Equal("Tigri", rm.MiaNome);
         }
 
         [Fact]

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
@@ -20,9 +21,10 @@ namespace FantAsta.Tests
         };
 
         [Fact]
-        public void GetPlayers_LeggeUnGiocatorePerRiga_EITrequartistiSeguonoLImpostazione()
+        public void GetPlayers_LeggeUnGiocatorePerRiga_EITrequartistiSeguonoLImpostazione_SenzaServerLancia()
         {
             Comune.NuovaCartella();
+            CultureInfo.CurrentCulture = new CultureInfo("it-IT");
             using (new ServerDiProva(Righe))
             {
                 List<Player> l = importCsv.GetPlayers(new RDCloud());
@@ -41,7 +43,8 @@ namespace FantAsta.Tests
                 GlobalState.ConTrequartista = false;
                 Assert.Equal("Cen", importCsv.GetPlayers(new RDCloud())[2].Anno_in_Corso.Ruolo);
             }
-            Assert.Empty(importCsv.GetPlayers(new RDCloud()));
+            Assert.Equal("NonConnected", Assert.Throws<Exception>(() => importCsv.GetPlayers(new RDCloud())).Message);
+            Assert.Equal(new[] { "Lazio", "Milan", "Napoli" }, GlobalState.NomiSquadre);
         }
 
         [Fact]
