@@ -82,9 +82,9 @@ namespace MicroIni
             string valore = valoreDefault;
             foreach (IniSection riga in m_sezioni)
             {
-                // This section match is case-sensitive, unlike SectionExists and
+                // Section names compare without regard to case, as in SectionExists and
                 // getPosizioneSezione.
-                if (riga.Name == delimitatoreInIniziale + sezione + delimitatoreInFinale)
+                if (riga.Name.ToUpper() == (delimitatoreInIniziale + sezione + delimitatoreInFinale).ToUpper())
                 {
                     try
                     {

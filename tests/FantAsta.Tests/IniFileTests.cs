@@ -25,12 +25,13 @@ namespace FantAsta.Tests
         }
 
         [Fact]
-        public void Sezioni_MaiuscoleIgnorateSoloInSectionExists_EDefault()
+        public void Sezioni_MaiuscoleIgnorate_EDefault()
         {
             var ini = new IniFile(Path.Combine(Comune.NuovaCartella(), "x.ini"));
             ini.SetValue("Generale", "k", "v");
             Assert.True(ini.SectionExists("GENERALE"));
-            Assert.Equal("def", ini.GetValue("GENERALE", "k", "def"));
+            ini.SetValue("GENERALE", "k", "w");
+            Assert.Equal("w", ini.GetValue("GENERALE", "k", "def"));
             Assert.Equal("def", ini.GetValue("Generale", "manca", "def"));
             Assert.Equal("def", ini.GetValue("Manca", "k", "def"));
         }
