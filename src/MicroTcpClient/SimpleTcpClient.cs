@@ -18,7 +18,7 @@ namespace MicroTcpClient
         //Restituisce true se l'host risponde al ping
         public static bool Pinga(string HostnameOrIp, int timeout)
         {
-            Ping ping = new Ping();
+            using Ping ping = new Ping();
             PingReply PingStatus = ping.Send(HostnameOrIp, timeout);
             // Any status other than Success, including a timeout, yields false.
             return PingStatus.Status == IPStatus.Success;
@@ -47,13 +47,21 @@ namespace MicroTcpClient
                 }
                 catch
                 {
-                    // A failed connect reports false instead of throwing; errors while writing are
-                    // not caught and propagate.
+                    // A failed connect reports false instead of throwing; errors while writing close
+                    // the connection and propagate.
                     break;
                 }
                 ba = asen.GetBytes(CMD);
-                stream.Write(ba, 0, ba.Length);
-                stream.Flush();
+                try
+                {
+                    stream.Write(ba, 0, ba.Length);
+                    stream.Flush();
+                }
+                catch
+                {
+                    tcc.Close();
+                    throw;
+                }
                 // The short pause gives the command time to leave before the connection is closed.
                 System.Threading.Thread.Sleep(100);
                 tcc.Close();
