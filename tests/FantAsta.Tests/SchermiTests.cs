@@ -83,7 +83,8 @@ namespace FantAsta.Tests
             Assert.Contains("  0: ( ) Tigri", o);
             Assert.DoesNotContain("( ) Leoni", o);
             Assert.Contains("[txtAcquisitoDa] Tigri", o);
-            string nonSalva = o.Replace("\r", "").Substring(o.Replace("\r", "").IndexOf("> type txtValoreP abc"));
+            string nonSalva = o.Replace("\r", "");
+            nonSalva = nonSalva.Substring(nonSalva.IndexOf("> type txtValoreP abc"));
             Assert.Contains("> click btn_salva\n== Impostazioni Player ==\n[txtCalciatore] Guerrieri Enzo", nonSalva);
             Assert.Contains("> click btn_salva\n== Impostazioni Player ==\n[txtCalciatore] Capuano Rino", nonSalva);
             Assert.Contains("> click btn_salva\n== Impostazioni Player ==\n[txtCalciatore] Benassi Rocco", nonSalva);
