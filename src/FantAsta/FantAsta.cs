@@ -122,8 +122,8 @@ namespace FantAsta
 		{
             try
             {
-                DataLoader.InitRoseMan();
-                // Cleared only after InitRoseMan returns without throwing; if it throws, Resuming
+                GlobalState.InitAll();
+                // Cleared only after InitAll returns without throwing; if it throws, Resuming
                 // stays true and the next tick shows the error instead of the main screen.
                 Resuming = false;
             }
@@ -175,12 +175,12 @@ namespace FantAsta
         protected override void OnStart()
         {
             base.OnStart();
-            RoseStorage.GetRoseList(GlobalState.RoseMan);
+            GlobalState.RoseMan.LoadRose();
             // An empty list gets one new team at once, so index 0 is valid for OnChangeRosa and
             // the editor never starts blank.
             if (GlobalState.RoseMan.Rose.Count == 0)
             {
-                RosaEditor.DoAdd(GlobalState.RoseMan);
+                GlobalState.RoseMan.NewRosa();
                 OnChangeRosa(0);
             }
             lstRosa.Adapter = new RosaAdapter(this, GlobalState.RoseMan.Rose);
@@ -215,7 +215,7 @@ namespace FantAsta
 
         protected void Add_Click(object sender, System.EventArgs e)
         {
-            RosaEditor.DoAdd(GlobalState.RoseMan);
+            GlobalState.RoseMan.NewRosa();
             // The added team is appended last, so it becomes the current one in the editor.
             CurrRosa = GlobalState.RoseMan.Rose.Count - 1;
             OnChangeRosa(CurrRosa);
@@ -243,10 +243,10 @@ namespace FantAsta
                     GlobalState.RoseMan.SetMia(CurrRosa);
                 else if (GlobalState.RoseMan.Rose[CurrRosa].Mia)
                     GlobalState.RoseMan.SetMia(-1);
-                RosaMiaUpdater.RefreshMyRoseBuff(GlobalState.RoseMan.Rose[CurrRosa]);
-                // ScarseRosa runs only when the team has players.
+                GlobalState.RoseMan.Rose[CurrRosa].SalvaRosa();
+                // SalvaRosaFF runs only when the team has players.
                 if (GlobalState.RoseMan.Rose[CurrRosa].Giocatori.Count > 0)
-                    SingletonOne.ScarseRosa(GlobalState.RoseMan.Rose[CurrRosa]);
+                    GlobalState.RoseMan.Rose[CurrRosa].SalvaRosaFF();
                 RunOnUiThread(() => ListoRefresh());
             }
             else
@@ -279,7 +279,7 @@ namespace FantAsta
             // CurrRosa stays on the list, shown in the editor.
             GlobalState.RoseMan.DeleteRosa(CurrRosa);
             if (GlobalState.RoseMan.Rose.Count == 0)
-                RosaEditor.DoAdd(GlobalState.RoseMan);
+                GlobalState.RoseMan.NewRosa();
             CurrRosa = Math.Min(CurrRosa, GlobalState.RoseMan.Rose.Count - 1);
             OnChangeRosa(CurrRosa);
             RunOnUiThread(() => RefreshUI());

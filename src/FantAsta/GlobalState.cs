@@ -113,12 +113,13 @@ namespace FantAsta
 			{
 				cloud = new RDCloud();
 
-				Players_in_Corso = FantAsta.importCsv.GetPlayers(cloud); //ora veloce a causa server
+				Players_in_Corso = cloud.UpdateStatGioc(); //ora veloce a causa server
 
 				InitProgress = 25;
 
-				List<FantAsta.Player> tmpPlayers13_14 = FantAsta.PlayersCloudReader.GetPlayers13_14();
-				List<FantAsta.Player> tmpPlayers14_15 = FantAsta.PlayersCloudReader.GetPlayers14_15();
+				List<FantAsta.Player> tmpPlayers13_14 = cStat_13_14.ListaStat();
+				// No 2014-15 list is in the code base.
+				List<FantAsta.Player> tmpPlayers14_15 = new List<FantAsta.Player>();
 
 				// Past-season data is matched by name, and the position in NomiGiocatori is used
 				// as an index into Players_in_Corso. The two lists must therefore share the same
@@ -149,13 +150,13 @@ namespace FantAsta
 			// RoseMan must exist before CaricaPlayers, which adds assigned players to it.
 			RoseMan = new RoseManager();
 
-			RoseManager.appendSquadre(RoseMan);
+			RoseMan.LoadRose();
 
 			InitProgress = 28;
 
 			CaricaPlayers();
 
-			RoseManager.CaricaRose(RoseMan);
+			RoseMan.AggiornaProprietaRose();
 
 			// The filtered list is built only after rosters and player states are loaded, so it
 			// starts as a full copy of the loaded players.
@@ -208,7 +209,7 @@ namespace FantAsta
 
 			String tmpData = DateTime.Now.ToString("dd-MM-yyyy");
 			mi.SetValue ("LastSPOT", "Data", tmpData);
-			IniSaver.a (mi);
+			mi.Save ();
 		}
 
 
@@ -225,7 +226,7 @@ namespace FantAsta
 			mi.SetValue ("Generale", "NomeAllenatore", NomeAllenatore);
 			mi.SetValue ("Generale", "ConTrequartista", ConTrequartista.ToString ());
 			mi.SetValue ("Generale", "Crediti_Disponibili", FML_Disponibili.ToString ());
-			IniSaver.a (mi);
+			mi.Save ();
 		}
 
 		/// <summary>
@@ -658,15 +659,15 @@ namespace FantAsta
 			MicroIni.IniFile mi = new MicroIni.IniFile(tmpPath);
 			mi.SelectSection ("Generale");
 
-			while (IniExistenceChecker.a (mi)) {
+			while (mi.AdvanceEntry ()) {
 				int tmpID = 0;
 
-				if (Int32.TryParse (IdReader.a (mi), out tmpID)) {
+				if (Int32.TryParse (mi.CurrentKey, out tmpID)) {
 					foreach (Player pl in GlobalState.Players_in_Corso) {
 						if (pl.ID != tmpID)
 							continue;
 
-						pl.Decodifica = DecodingReader.a (mi);
+						pl.Decodifica = mi.CurrentValue;
 
 						// Only players in a roster or assigned, and with a non-negative RosaID,
 						// are added to RoseMan.
@@ -691,7 +692,7 @@ namespace FantAsta
 				mi.SetValue ("Generale", pl.ID.ToString ("D3"), pl.Codifica);
 			}
 
-			IniSaver.a (mi);
+			mi.Save ();
 		}
 
 

@@ -86,10 +86,10 @@ namespace FantAsta
                     }
                 }
                 IDGioc.Clear();
-                // The old player list is handed over before Giocatori is replaced by the players
+                // The old player list is sorted by ID before Giocatori is replaced by the players
                 // looked up from the IDs.
-                PlayerListHelper.spannaGiocs(Giocatori, true);
-                Giocatori = PlayerLookup.getPlayersFromIDs(Temp);
+                GlobalState.OrdinaPerRuolo(Giocatori, true);
+                Giocatori = GlobalState.GetListaByIDs(Temp);
                 IDGioc.AddRange(Temp);
                 // Recomputes counts and FmlSpesi from the loaded players. IDGioc is rebuilt here
                 // from Giocatori.
@@ -112,7 +112,7 @@ namespace FantAsta
                 tempStr += P.ID + "+";
             }
             TbaH.SetValue("INFO", "Giocatori", tempStr);
-            RosaFiles.SaveMicroIni(TbaH);
+            TbaH.Save();
         }
         /// <summary>
         /// Writes a text list of the team's players, one line each, as

@@ -45,16 +45,6 @@ namespace FantAsta
             
        }
 
-        public static void appendSquadre(RoseManager rm)
-        {
-            rm.LoadRose();
-        }
-
-        public static void CaricaRose(RoseManager rm)
-        {
-            rm.AggiornaProprietaRose();
-        }
-
         public void SaveRose()
         {
             foreach (Rosa R in Rose)

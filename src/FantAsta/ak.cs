@@ -119,7 +119,7 @@ namespace FantAsta
                 p.Anno_in_Corso.RigoriRealizzatiParatiStr = campi[10];
                 p.Anno_in_Corso.AssistStr = campi[6];
 
-                PlayerStore.a(p.Anno_in_Corso);
+                p.Anno_in_Corso.AggiornaValNum();
 
                 GlobalState.NomiGiocatori.Add(p.Nome);
 

@@ -42,7 +42,7 @@ namespace FantAsta
             GlobalState.ConTrequartista = FindViewById<CheckBox>(Resource.Id.chkTrequartista).Checked;
 
             // Stored before roles are updated and the screen closes.
-            SettingsStore.a();
+            GlobalState.SaveSettings();
 
             if (this.conTrequartistaIniziale != GlobalState.ConTrequartista)
             {

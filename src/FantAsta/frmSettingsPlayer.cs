@@ -89,9 +89,9 @@ namespace FantAsta
 
         void getsceltaRosa(object sender, DialogClickEventArgs e)
         {
-			// e.Which indexes the list built by TutorialList. That list must come out in the same
+			// e.Which indexes the list built by ListaNomiRoseNonMia. That list must come out in the same
 			// order as the one handed to the dialog, or the wrong squad name is picked.
-			sceltaRosa = SingletonFive.TutorialList(GlobalState.RoseMan)[e.Which];
+			sceltaRosa = GlobalState.RoseMan.ListaNomiRoseNonMia[e.Which];
 			RunOnUiThread (()=>{movebtntext(0);});
 		}
 
@@ -167,7 +167,7 @@ namespace FantAsta
 				var alert = new AlertDialog.Builder(this);
 				alert.SetTitle("Scegli una Rosa");
 				// The current squad is preselected. If IndexOf returns -1, no item is selected.
-				alert.SetSingleChoiceItems(SingletonFive.TutorialList(GlobalState.RoseMan).ToArray(), SingletonFive.TutorialList(GlobalState.RoseMan).IndexOf(s), getsceltaRosa);				
+				alert.SetSingleChoiceItems(GlobalState.RoseMan.ListaNomiRoseNonMia.ToArray(), GlobalState.RoseMan.ListaNomiRoseNonMia.IndexOf(s), getsceltaRosa);				
                 // Ok only closes the dialog. The choice has already been applied when an item was
                 // tapped.
                 alert.SetPositiveButton("Ok", (senderAlert, args) => {});

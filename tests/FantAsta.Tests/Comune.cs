@@ -93,7 +93,7 @@ namespace FantAsta.Tests
             Comune.NuovaCartella();
             if (conGiocatori)
                 using (new ServerDiProva(ServerTests.Righe))
-                    GlobalState.Players_in_Corso = importCsv.GetPlayers(new RDCloud());
+                    GlobalState.Players_in_Corso = new RDCloud().UpdateStatGioc();
             else
                 GlobalState.Players_in_Corso = null;
             Uscita = new StringWriter();

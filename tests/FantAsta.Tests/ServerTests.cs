@@ -27,7 +27,7 @@ namespace FantAsta.Tests
             CultureInfo.CurrentCulture = new CultureInfo("it-IT");
             using (new ServerDiProva(Righe))
             {
-                List<Player> l = importCsv.GetPlayers(new RDCloud());
+                List<Player> l = new RDCloud().UpdateStatGioc();
                 Assert.Equal(new[] { 11, 12, 13, 14 }, l.ConvertAll(p => p.ID));
                 Player e = l[0];
                 Assert.Equal(new[] { "Esposito Nando", "Napoli", "Dif", "11", "35", "6.0" }, new[] { e.Nome, e.Anno_in_Corso.Squadra, e.Anno_in_Corso.Ruolo, e.Anno_in_Corso.QuotazioneStr, e.Anno_in_Corso.PartiteGiocateStr, e.Anno_in_Corso.MediaVotoStr });
@@ -41,9 +41,9 @@ namespace FantAsta.Tests
                 Assert.False(l[1].IsTrequartista);
 
                 GlobalState.ConTrequartista = false;
-                Assert.Equal("Cen", importCsv.GetPlayers(new RDCloud())[2].Anno_in_Corso.Ruolo);
+                Assert.Equal("Cen", new RDCloud().UpdateStatGioc()[2].Anno_in_Corso.Ruolo);
             }
-            Assert.Equal("NonConnected", Assert.Throws<Exception>(() => importCsv.GetPlayers(new RDCloud())).Message);
+            Assert.Equal("NonConnected", Assert.Throws<Exception>(() => new RDCloud().UpdateStatGioc()).Message);
             Assert.Equal(new[] { "Lazio", "Milan", "Napoli" }, GlobalState.NomiSquadre);
         }
 
