@@ -63,13 +63,13 @@ namespace FantAsta
 
             List<Player> ret = new List<Player>();
 
-            string tcpval_cache = UpdateTutto();
+            string tcpval_risposta = UpdateTutto();
 
             // Both name lists are replaced, not appended to, so each call rebuilds them from this
             // reply alone.
             GlobalState.NomiGiocatori = new List<string>();
             GlobalState.NomiSquadre = new List<string>();
-            righe = new List<string>(tcpval_cache.Split(new char[] { (char)(10) }, StringSplitOptions.RemoveEmptyEntries));
+            righe = new List<string>(tcpval_risposta.Split(new char[] { '\n' }, StringSplitOptions.RemoveEmptyEntries));
 
             foreach (string r in righe)
             {
@@ -138,13 +138,13 @@ namespace FantAsta
         public string UpdateGen()
         {
             string tcpval = this.SEP + GEN + this.SEP;
-            return cache_plus(tcpval);
+            return InviaComando(tcpval);
         }
 
         public string UpdateTutto()
         {
             string tcpval =  this.SEP  + this.STATGIOC + this.SEP;
-            return cache_plus(tcpval);
+            return InviaComando(tcpval);
         }
 
 
@@ -153,24 +153,13 @@ namespace FantAsta
         /// reply. Any failure, including a timeout, is thrown on to the caller, so a reply that
         /// never came is not taken for an empty one.
         /// </summary>
-        private string cache_plus(string tcpval)
+        private string InviaComando(string tcpval)
         {
             byte[] tcpval_buf = System.Text.Encoding.ASCII.GetBytes(tcpval);
 
-            string ret = "";
-            try
-            {
-                byte[] readmsg = this.client.SendReceiveBytes(tcpval_buf, Codes.a(90), 15000, 15000);
+            byte[] readmsg = this.client.SendReceiveBytes(tcpval_buf, Codes.a(90), 15000, 15000);
 
-                ret = System.Text.Encoding.ASCII.GetString(readmsg);
-
-                ret = ret.Replace(SEP, "");
-            }
-            catch (Exception)
-            {
-                throw;
-            }
-            return ret;
+            return System.Text.Encoding.ASCII.GetString(readmsg).Replace(SEP, "");
         }
     }
 
