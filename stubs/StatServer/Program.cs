@@ -1,4 +1,4 @@
-// Stand-in of the statistics server that RDCloud (src/FantAsta/ak.cs) talks to. It serves the
+// Stand-in of the statistics server that RDCloud (src/FantAsta/RDCloud.cs) talks to. It serves the
 // lines of a CSV file: "@@getstatgioc@@" is answered with the lines, "@@getgioc@@" with each
 // line's first four fields, the reply wrapped in "@@", and the connection is closed after it.
 // Usage: dotnet run --project stubs/StatServer -- FILE.csv [PORT]   (port 64852 by default)
