@@ -67,13 +67,13 @@ namespace FantAsta
         public void LoadRosa(string path)
         {
             //apro il file della rosa e carico il contenuto
-            MicroIni.IniFile BazzeTempH = new MicroIni.IniFile(path);
-            Mia = Boolean.Parse(BazzeTempH.GetValue("INFO", "Mia", "False"));
-            Nome = BazzeTempH.GetValue("INFO", "Nome", "");
-            ID = int.Parse(BazzeTempH.GetValue("INFO", "ID", "None"));
+            MicroIni.IniFile mi = new MicroIni.IniFile(path);
+            Mia = Boolean.Parse(mi.GetValue("INFO", "Mia", "False"));
+            Nome = mi.GetValue("INFO", "Nome", "");
+            ID = int.Parse(mi.GetValue("INFO", "ID", "None"));
             // The saved string ends with '+', so "3+7+" splits into "3", "7" and "". The empty
             // piece fails TryParse and is dropped, leaving [3, 7].
-            string[] splitted = BazzeTempH.GetValue("INFO", "Giocatori", "").Split(new char[] { '+' });
+            string[] splitted = mi.GetValue("INFO", "Giocatori", "").Split(new char[] { '+' });
             if (splitted.Length > 0)
             {
                 List<int> Temp = new List<int>();
@@ -102,17 +102,17 @@ namespace FantAsta
         public void SalvaRosa()
         {
             string path = System.IO.Path.Combine(GlobalState.myDirPathOK, "RosaAsta_" + ID.ToString() + ".ini");
-            MicroIni.IniFile TbaH = new MicroIni.IniFile(path);
-            TbaH.SetValue("INFO", "Nome", Nome);
-            TbaH.SetValue("INFO", "Mia", Mia.ToString());
-            TbaH.SetValue("INFO", "ID", ID.ToString());
+            MicroIni.IniFile mi = new MicroIni.IniFile(path);
+            mi.SetValue("INFO", "Nome", Nome);
+            mi.SetValue("INFO", "Mia", Mia.ToString());
+            mi.SetValue("INFO", "ID", ID.ToString());
             string tempStr = "";
             foreach (Player P in Giocatori)
             {
                 tempStr += P.ID + "+";
             }
-            TbaH.SetValue("INFO", "Giocatori", tempStr);
-            TbaH.Save();
+            mi.SetValue("INFO", "Giocatori", tempStr);
+            mi.Save();
         }
         /// <summary>
         /// Writes a text list of the team's players, one line each, as

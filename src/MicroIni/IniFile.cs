@@ -38,8 +38,8 @@ namespace MicroIni
         {
             // Does nothing if a section with this name already exists, compared without regard to
             // case.
-            bool eliminaSezione = this.SectionExists(sezione);
-            if (!eliminaSezione)
+            bool esisteSezione = this.SectionExists(sezione);
+            if (!esisteSezione)
             {
                 IniSection uSezione = new IniSection();
                 uSezione.Name = delimitatoreInIniziale + sezione + delimitatoreInFinale;
@@ -55,8 +55,8 @@ namespace MicroIni
             // spaces end up in one entry.
             string uChiave = chiave.Trim();
             string uValore = valore.Trim();
-            bool delSez = SectionExists(sezione);
-            if (!delSez)
+            bool esisteSezione = SectionExists(sezione);
+            if (!esisteSezione)
             {
                 // bisogna creare la sezione
                 AddSection(sezione);
@@ -196,14 +196,14 @@ namespace MicroIni
                         // se inizia per delimitatoreIniziale allora è una riga "sezione"
                         if (rigaLetta.StartsWith(this.delimitatoreInIniziale.ToString()) && rigaLetta.EndsWith(this.delimitatoreInFinale.ToString()))
                         {
-                            IniSection uRiga2 = new IniSection();
+                            IniSection nuovaSezione = new IniSection();
 
                             // eseguo assegnazione del riferimento
-                            sezioneCorrente = uRiga2;
+                            sezioneCorrente = nuovaSezione;
 
-                            uRiga2.Values.Clear();
-                            uRiga2.Name = rigaLetta;
-                            m_sezioni.Add(uRiga2);
+                            nuovaSezione.Values.Clear();
+                            nuovaSezione.Name = rigaLetta;
+                            m_sezioni.Add(nuovaSezione);
                         }
                         else
                         {
@@ -237,15 +237,15 @@ namespace MicroIni
         }
         public bool SectionExists(string sezione)
         {
-            bool delSez = false;
+            bool trovata = false;
             foreach (IniSection myRow in m_sezioni)
             {
                 string mySez = this.delimitatoreInIniziale + sezione + this.delimitatoreInFinale;
                 // Section names compare without regard to case.
                 if (myRow.Name.ToUpper() == mySez.ToUpper())
-                { delSez = true; break; }
+                { trovata = true; break; }
             }
-            return delSez;
+            return trovata;
         }
         public bool KeyExists(string sezione, string chiave)
         {
@@ -387,13 +387,13 @@ namespace MicroIni
 
                 // Encoding.Unicode writes UTF-16 little-endian with a byte order mark, and
                 // LoadFile relies on that mark to read the file back.
-                StreamWriter objReader = new StreamWriter(nomeFile, false, Encoding.Unicode);
+                StreamWriter objWriter = new StreamWriter(nomeFile, false, Encoding.Unicode);
                 try
                 {
-                    objReader.Write(testo);
-                    objReader.Close();
+                    objWriter.Write(testo);
+                    objWriter.Close();
                 }
-                finally { if (objReader != null) objReader.Dispose(); }
+                finally { if (objWriter != null) objWriter.Dispose(); }
 
                 successo = true;
             }

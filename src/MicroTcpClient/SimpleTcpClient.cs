@@ -192,7 +192,7 @@ namespace MicroTcpClient
 
             //Dopo timeout se il server non riceve o risponde genera eccezione
             DateTime end = DateTime.Now;
-            int CicliEseguiti = 0;
+            int bytesSent = 0;
             int TxLunghezza = TxBuffer.Length;
 
             do
@@ -206,7 +206,7 @@ namespace MicroTcpClient
                 try
                 {
                     //Invia dati al server remoto (3 args)
-                    CicliEseguiti += m_socket.Send(TxBuffer, CicliEseguiti, TxLunghezza - CicliEseguiti, SocketFlags.None);
+                    bytesSent += m_socket.Send(TxBuffer, bytesSent, TxLunghezza - bytesSent, SocketFlags.None);
                 }
                 catch (SocketException ex)
                 {
@@ -220,7 +220,7 @@ namespace MicroTcpClient
                     else
                         throw ex;
                 }
-            } while (CicliEseguiti < TxLunghezza); //ciclo invio (send)
+            } while (bytesSent < TxLunghezza); //ciclo invio (send)
         }
 
         //Invia dati al server remoto dopo aver fatto pulizia preventiva dello stream di input e solleva una eccezione in caso di mancata risposta dopo un timeout specificato   
