@@ -26,7 +26,7 @@ namespace FantAsta
 		private ProgressBar pbLoad;
         private TextView txtMess;
 		private Thread Upd;
-        private bool Resuming;
+        private bool InCaricamento;
         private string Errore;
 
 		protected override void OnCreate (Android.OS.Bundle bundle)
@@ -52,11 +52,11 @@ namespace FantAsta
 		/// <summary>
 		/// System.Timers.Timer raises Elapsed on a pool thread, so view updates are marshalled with
 		/// RunOnUiThread; the switch to the main screen happens once the loader thread clears
-		/// Resuming, and a failed load stops the ticks and shows its error.
+		/// InCaricamento, and a failed load stops the ticks and shows its error.
 		/// </summary>
 		protected void Tupd_Elapsed(object o, ElapsedEventArgs args)
 		{
-			if (!Resuming)
+			if (!InCaricamento)
 			{
 				Tupd.Stop();
 				StartActivity(typeof(MainActivity));
@@ -103,7 +103,7 @@ namespace FantAsta
 			Tupd.Stop();
 			StopUpd();
 			// Set before the timer starts so the first tick animates instead of leaving at once.
-			Resuming = true;
+			InCaricamento = true;
 			Tupd.Start();
 			Upd = new Thread (new ThreadStart (this.DoUpd));
 			Upd.Start ();
@@ -123,9 +123,9 @@ namespace FantAsta
             try
             {
                 GlobalState.InitAll();
-                // Cleared only after InitAll returns without throwing; if it throws, Resuming
+                // Cleared only after InitAll returns without throwing; if it throws, InCaricamento
                 // stays true and the next tick shows the error instead of the main screen.
-                Resuming = false;
+                InCaricamento = false;
             }
             catch (Exception e) { Errore = e.Message; }
 		}
@@ -138,7 +138,7 @@ namespace FantAsta
         private EditText txtName;
         private EditText txtDisp;
         private CheckBox chkMia;
-        private bool Resuming = true;
+        private bool ClickAttivo = true;
         private string StatusMess = "";
         private int CurrRosa = -1;
         
@@ -189,7 +189,7 @@ namespace FantAsta
             // the same.
             if (GlobalState.RoseMan.MiaIndex > 0)
                 CurrRosa = GlobalState.RoseMan.MiaIndex;
-            RunOnUiThread(() => ListoRefresh());
+            RunOnUiThread(() => ListaRefresh());
             if (GlobalState.RoseMan.MiaIndex >= 0)
                 OnChangeRosa(GlobalState.RoseMan.MiaIndex);
             lstRosa.RequestFocus();
@@ -202,14 +202,15 @@ namespace FantAsta
 
         protected void OnListItemClick(object sender, AdapterView.ItemClickEventArgs e)
         {
-            // Resuming acts as a guard so a click arriving while one is being handled is ignored.
-            if (Resuming)
+            // ClickAttivo is cleared while a click is handled, so a click arriving meanwhile is
+            // ignored.
+            if (ClickAttivo)
             {
-                Resuming = false;
+                ClickAttivo = false;
                 CurrRosa = e.Position;
                 OnChangeRosa(e.Position);
-                RunOnUiThread(() => ListoRefresh());
-                Resuming = true;
+                RunOnUiThread(() => ListaRefresh());
+                ClickAttivo = true;
             }
         }
 
@@ -247,7 +248,7 @@ namespace FantAsta
                 // SalvaRosaFF runs only when the team has players.
                 if (GlobalState.RoseMan.Rose[CurrRosa].Giocatori.Count > 0)
                     GlobalState.RoseMan.Rose[CurrRosa].SalvaRosaFF();
-                RunOnUiThread(() => ListoRefresh());
+                RunOnUiThread(() => ListaRefresh());
             }
             else
             {
@@ -292,7 +293,7 @@ namespace FantAsta
         {
         }
 
-		private	void ListoRefresh()
+		private	void ListaRefresh()
 		{
             ((RosaAdapter)lstRosa.Adapter).NotifyDataSetChanged();
 		}
@@ -304,7 +305,7 @@ namespace FantAsta
 
         private void RefreshUI()
         {
-            ListoRefresh();
+            ListaRefresh();
         }
 	}
 }
