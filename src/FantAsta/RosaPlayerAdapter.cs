@@ -105,9 +105,9 @@ namespace FantAsta
             if (strsq!=null)
             {
                 // The club table is built once, on the first row drawn, and then shared through
-                // IndexLookups.ColumnAliases by every later call. Entries added elsewhere before
+                // IndiciSquadre.Loghi by every later call. Entries added elsewhere before
                 // that first call would stop this block from running.
-                if (IndexLookups.ColumnAliases == null)
+                if (IndiciSquadre.Loghi == null)
                 {
                     // The capacity of 29 is only a sizing hint. Twenty clubs are added, each
                     // under the first three letters of its name, as strsq holds them.
@@ -132,11 +132,11 @@ namespace FantAsta
                     res.Add ("SAM", 17);
                     res.Add ("SAS", 18);
                     res.Add ("TOR", 19);
-                    IndexLookups.ColumnAliases = res;
+                    IndiciSquadre.Loghi = res;
                 }
                 // The default string comparer is used, so the key must match exactly, case and
                 // spaces included. Any miss is forced back to -1.
-                if (!IndexLookups.ColumnAliases.TryGetValue(strsq, out squadra))
+                if (!IndiciSquadre.Loghi.TryGetValue(strsq, out squadra))
                 {
                     squadra = -1;
                 }

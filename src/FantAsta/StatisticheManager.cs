@@ -24,13 +24,13 @@ namespace FantAsta
             string ammonizioni = "";
             string espulsioni = "";
             string rigoreparato = "";
-            int squadrastr = 0;
+            int scudo = 0;
             TipoStatist type=GlobalState.TipoStat;
             List<StatStruct> lstat=new List<StatStruct>();
             switch (type)
             {
                 case TipoStatist.anno13_14:
-                    squadrastr = GetSquadrastr(P.Anno_13_14.Squadra);
+                    scudo = GetScudo(P.Anno_13_14.Squadra);
                     ruolo = P.Anno_13_14.Ruolo;
                     mediavoto = P.Anno_13_14.MediaVotoStr;
                     mediamagic = P.Anno_13_14.MediaMagicStr;
@@ -54,7 +54,7 @@ namespace FantAsta
                     rigoreparato = P.Anno_13_14.RigoriParatiStr;
                     break;
                 case TipoStatist.anno14_15:
-                    squadrastr = GetSquadrastr(P.Anno_14_15.Squadra);
+                    scudo = GetScudo(P.Anno_14_15.Squadra);
                     ruolo = P.Anno_14_15.Ruolo;
                     mediavoto = P.Anno_14_15.MediaVotoStr;
                     mediamagic = P.Anno_14_15.MediaMagicStr;
@@ -78,7 +78,7 @@ namespace FantAsta
                     rigoreparato = P.Anno_14_15.RigoriParatiStr;
                     break;
                 default:
-                    squadrastr = GetSquadrastr(P.Anno_in_Corso.Squadra);
+                    scudo = GetScudo(P.Anno_in_Corso.Squadra);
                     ruolo = P.Anno_in_Corso.Ruolo;
                     mediavoto = P.Anno_in_Corso.MediaVotoStr;
                     mediamagic = P.Anno_in_Corso.MediaMagicStr;
@@ -102,7 +102,7 @@ namespace FantAsta
                     espulsioni = P.Anno_in_Corso.EspulsioniStr;
                     break;
             }
-            lstat.Add(new StatStruct { image = squadrastr, Descrizione = P.Nome, Valore = ruolo });
+            lstat.Add(new StatStruct { image = scudo, Descrizione = P.Nome, Valore = ruolo });
             lstat.Add(new StatStruct { image = -1, Descrizione = "Media Voto", Valore = mediavoto });
             lstat.Add(new StatStruct { image = -1, Descrizione = "Media Magic", Valore = mediamagic });
             lstat.Add(new StatStruct { image = -1, Descrizione = "Parite Giocate", Valore = partigiocate });
@@ -117,12 +117,12 @@ namespace FantAsta
             lstat.Add(new StatStruct { image = Resource.Drawable.espulsione, Descrizione = "Espulsioni", Valore = espulsioni });
             return lstat;
         }
-        static int GetSquadrastr(string a)
+        static int GetScudo(string squadra)
         {
             
-            string name = a.Remove(3).ToUpper();
+            string name = squadra.Remove(3).ToUpper();
            
-            if (IndexLookups.ColumnGroups == null)
+            if (IndiciSquadre.Scudi == null)
             {
                 Dictionary<string, int> Dic = new Dictionary<string, int>();
                 Dic.Add("BOL", 0);
@@ -145,13 +145,13 @@ namespace FantAsta
                 Dic.Add("ROM", 17);
                 Dic.Add("UDI", 18);
                 Dic.Add("CHI", 19);
-                IndexLookups.ColumnGroups = Dic;
+                IndiciSquadre.Scudi = Dic;
             }
-            int squadrastr=-1;
-            if (IndexLookups.ColumnGroups.TryGetValue (name, out squadrastr))
+            int indice=-1;
+            if (IndiciSquadre.Scudi.TryGetValue (name, out indice))
             {
                       
-                switch (squadrastr)
+                switch (indice)
                 {
                      case 0:
                         return Resource.Drawable.scudobolo;

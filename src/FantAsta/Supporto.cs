@@ -2,10 +2,10 @@ using System.Collections.Generic;
 
 namespace FantAsta
 {
-	static class IndexLookups
+	static class IndiciSquadre
 	{
-		public static Dictionary<string, int> ColumnAliases;
-		public static Dictionary<string, int> ColumnGroups;
+		public static Dictionary<string, int> Loghi;
+		public static Dictionary<string, int> Scudi;
 	}
 
 	static class Strings
