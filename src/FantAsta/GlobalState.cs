@@ -265,8 +265,7 @@ namespace FantAsta
 			Rect textBounds = new Rect ();
 			tv.Paint.GetTextBounds(tv.Text, 0, tv.Text.Length, textBounds);
 
-			int width = textBounds.Width() + tv.PaddingLeft + tv.PaddingRight;
-			return width;
+			return textBounds.Width() + tv.PaddingLeft + tv.PaddingRight;
 		}
 
 		public static int GetHeightText(TextView tv)
@@ -274,9 +273,7 @@ namespace FantAsta
 			Rect textBounds = new Rect ();
 			tv.Paint.GetTextBounds(tv.Text, 0, tv.Text.Length, textBounds);
 
-			int height = textBounds.Height() + tv.PaddingTop + tv.PaddingBottom;
-
-			return height;
+			return textBounds.Height() + tv.PaddingTop + tv.PaddingBottom;
 		}
 
 		/// <summary>

@@ -44,8 +44,6 @@ namespace FantAsta
             Player player = this.players[position];
 
             String sNaz;
-            TipoStato st;
-            TipoStatist sta;
 
             // Rows are recycled, so every field below is set on each call; leaving one unset would
             // show a previous player's value.
@@ -59,9 +57,7 @@ namespace FantAsta
             // Text appearance is reapplied before the colour because it can reset the text colour.
             tvnome.SetTextAppearance(this.context, Resource.Style.calendario_row);
 
-            st = player.Stato;
-
-            switch (st)
+            switch (player.Stato)
             {
                 case TipoStato.Libero: tvnome.SetTextColor(Android.Graphics.Color.White); break;
                 case TipoStato.Vorrei: tvnome.SetTextColor(Android.Graphics.Color.Yellow); break;
@@ -76,9 +72,7 @@ namespace FantAsta
 
             // Averages and games played come from the season chosen globally; an unlisted value
             // leaves those cells as they were in a recycled row.
-            sta = GlobalState.TipoStat;
-
-            switch (sta)
+            switch (GlobalState.TipoStat)
             {
                 case TipoStatist.anno13_14:
                     view.FindViewById<TextView>(Resource.Id.rowMV).Text = player.Anno_13_14.MediaVotoStr;

@@ -193,8 +193,7 @@ namespace FantAsta
         {
             for (Int32 i = 0; i < 999; i++)
             {
-                Boolean c = RoseIDs.Contains(i);
-                if (c == false)
+                if (!RoseIDs.Contains(i))
                 {
                     RoseIDs.Add(i);
                     return i;

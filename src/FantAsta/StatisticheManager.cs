@@ -25,9 +25,8 @@ namespace FantAsta
             string espulsioni = "";
             string rigoreparato = "";
             int scudo = 0;
-            TipoStatist type=GlobalState.TipoStat;
             List<StatStruct> lstat=new List<StatStruct>();
-            switch (type)
+            switch (GlobalState.TipoStat)
             {
                 case TipoStatist.anno13_14:
                     scudo = GetScudo(P.Anno_13_14.Squadra);

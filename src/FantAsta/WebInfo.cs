@@ -20,8 +20,7 @@ namespace FantAsta
         public void GetList_13_14()
         {
             // Blocks the calling thread and throws WebException on network or HTTP failure.
-            string content = wb.DownloadString(path_lista_serie_B);
-            content = content ?? "";
+            wb.DownloadString(path_lista_serie_B);
         }
 
     }

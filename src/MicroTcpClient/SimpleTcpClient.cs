@@ -184,8 +184,7 @@ namespace MicroTcpClient
                 throw new Exception(SimpleTcpClientException.NonInializedNull.ToString());
             }
 
-            bool Connesso = SocketConnected(m_socket);
-            if (!Connesso)
+            if (!SocketConnected(m_socket))
             {
                 throw new Exception(SimpleTcpClientException.NonConnected.ToString());
             }
@@ -235,8 +234,7 @@ namespace MicroTcpClient
                 throw new Exception(SimpleTcpClientException.NonInializedNull.ToString());
             }
 
-            bool Connesso = SocketConnected(m_socket);
-            if (!Connesso)
+            if (!SocketConnected(m_socket))
             {
                 throw new Exception(SimpleTcpClientException.NonConnected.ToString());
             }
@@ -303,8 +301,7 @@ namespace MicroTcpClient
             }
             List<byte> totalBytesReceived = new List<byte>();
 
-            bool Connesso = SocketConnected(m_socket);
-            if (!Connesso)
+            if (!SocketConnected(m_socket))
             {
                 throw new Exception(SimpleTcpClientException.NonConnected.ToString());
             }
@@ -389,8 +386,7 @@ namespace MicroTcpClient
                 throw new Exception(SimpleTcpClientException.NonInializedNull.ToString());
             }
             List<byte> totalBytesReceived = new List<byte>();
-            bool Connesso = SocketConnected(m_socket); 
-            if (!Connesso)
+            if (!SocketConnected(m_socket))
             {
                 throw new Exception(SimpleTcpClientException.NonConnected.ToString());
             }
