@@ -149,8 +149,8 @@ namespace FantAsta
 
 
         /// <summary>
-        /// Wraps a command in the "@@" separators, sends it as ASCII and strips every "@@" from the
-        /// reply. Any failure, including a timeout, is thrown on to the caller, so a reply that
+        /// Sends a command, already wrapped in the "@@" separators, as ASCII and strips every "@@"
+        /// from the reply. Any failure, including a timeout, is thrown on to the caller, so a reply that
         /// never came is not taken for an empty one.
         /// </summary>
         private string InviaComando(string tcpval)

@@ -89,8 +89,8 @@ namespace FantAsta
 
         void getsceltaRosa(object sender, DialogClickEventArgs e)
         {
-			// e.Which indexes the list built by ListaNomiRoseNonMia. That list must come out in the same
-			// order as the one handed to the dialog, or the wrong squad name is picked.
+			// e.Which indexes the list built by ListaNomiRoseNonMia. That list must come out in the
+			// same order as the one handed to the dialog, or the wrong squad name is picked.
 			sceltaRosa = GlobalState.RoseMan.ListaNomiRoseNonMia[e.Which];
 			RunOnUiThread (()=>{movebtntext(0);});
 		}

@@ -38,8 +38,7 @@ namespace MicroIni
         {
             // Does nothing if a section with this name already exists, compared without regard to
             // case.
-            bool esisteSezione = this.SectionExists(sezione);
-            if (!esisteSezione)
+            if (!this.SectionExists(sezione))
             {
                 IniSection uSezione = new IniSection();
                 uSezione.Name = delimitatoreInIniziale + sezione + delimitatoreInFinale;
@@ -55,8 +54,7 @@ namespace MicroIni
             // spaces end up in one entry.
             string uChiave = chiave.Trim();
             string uValore = valore.Trim();
-            bool esisteSezione = SectionExists(sezione);
-            if (!esisteSezione)
+            if (!SectionExists(sezione))
             {
                 // bisogna creare la sezione
                 AddSection(sezione);
